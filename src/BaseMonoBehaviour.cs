@@ -103,10 +103,10 @@ namespace FenleVo.SeltetraUnity
     private void OnPostRender() { _submOnPostRender(); }
     protected virtual void _submOnPostRender() { }
     /// <summary>
-    /// Unity sends rendering hooks only under their exact message names, so this method receives a
-    /// call only if the name matches one Unity uses.
+    /// Unity requires a script receiving OnRenderImage to write destination, or the camera's picture
+    /// is lost, so the source is copied after the hook.
     /// </summary>
-    private void RenderImage() { _submRenderImage(); }
+    private void OnRenderImage(RenderTexture source, RenderTexture destination) { _submRenderImage(); Graphics.Blit(source, destination); }
     protected virtual void _submRenderImage() { }
     /// <summary>
     /// GizmoShowCamera relies on this hook to draw its view volume in the editor.
@@ -118,11 +118,7 @@ namespace FenleVo.SeltetraUnity
     /// </summary>
     private void OnGUI() { _submOnGUI(); }
     protected virtual void _submOnGUI() { }
-    /// <summary>
-    /// Unity matches messages by exact name, so this method is called only if the name is one Unity
-    /// sends.
-    /// </summary>
-    private void OnAppliationPause() { _submOnAppliationPause(); }
+    private void OnApplicationPause(bool pauseStatus) { _submOnAppliationPause(); }
     protected virtual void _submOnAppliationPause() { }
     /// <summary>
     /// OnDisable also runs before OnDestroy, so cleanup may see both calls.

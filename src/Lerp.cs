@@ -51,7 +51,7 @@ namespace FenleVo.SeltetraUnity {
         /// </summary>
         public void eventListenerRemove<TEvent>(EventsDispatcher.Callback<TEvent> listener) 
             where TEvent : LerpStateEvent {
-            _eventsDispatcher.listenerAdd<TEvent>(listener);
+            _eventsDispatcher.listenerRemove<TEvent>(listener);
         }
         /// <summary>
         /// start
@@ -73,6 +73,7 @@ namespace FenleVo.SeltetraUnity {
         /// stop the lerp
         /// </summary>
         public void stop() {
+            _isLerping = false;
             _dispatchStopped();
         }
         /// <summary>

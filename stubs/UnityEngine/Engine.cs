@@ -1,4 +1,5 @@
-// A stand-in for the Unity engine, not the engine: its exception, attributes and scene loading.
+// A stand-in for the Unity engine, not the engine: its exception, attributes, render texture and
+// scene loading.
 using System;
 
 namespace UnityEngine
@@ -14,6 +15,16 @@ namespace UnityEngine
   public class RequireComponent : Attribute
   {
     public RequireComponent(Type requiredComponent) { }
+  }
+
+  public class RenderTexture { }
+
+  public static class Graphics
+  {
+    /// <summary>
+    /// A renderer is not rebuilt: there are no pixels to copy.
+    /// </summary>
+    public static void Blit(RenderTexture source, RenderTexture destination) { }
   }
 }
 
