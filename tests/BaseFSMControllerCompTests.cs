@@ -4,6 +4,9 @@ using Xunit;
 
 using FenleVo.Generic;
 
+using StandardHost = FenleVo.SeltetraUnity.BaseFSMControllerCompSingletonStandard<FenleVo.SeltetraUnity.Tests.TestFSMModel, FenleVo.SeltetraUnity.Tests.TestFSMController, FenleVo.SeltetraUnity.Tests.TestState>;
+using PersistentHost = FenleVo.SeltetraUnity.BaseFSMControllerCompSingletonPersistant<FenleVo.SeltetraUnity.Tests.TestFSMModel, FenleVo.SeltetraUnity.Tests.TestFSMController, FenleVo.SeltetraUnity.Tests.TestState>;
+
 namespace FenleVo.SeltetraUnity.Tests
 {
   public enum TestState
@@ -45,6 +48,24 @@ namespace FenleVo.SeltetraUnity.Tests
       gameObject.SendMessage("Update");
       Assert.Equal(TestState.Running, host.currentState);
 
+      Object.Destroy(gameObject);
+    }
+
+    [Fact]
+    public void singletonHostsAreReachedThroughInstance()
+    {
+      GameObject gameObject = new GameObject("fsm singletons");
+      gameObject.AddComponent<StandardHost>();
+      gameObject.AddComponent<PersistentHost>();
+
+      gameObject.SendMessage("Update");
+      Assert.Equal(TestState.Walking, StandardHost.instance.currentState);
+      Assert.Equal(TestState.Walking, PersistentHost.instance.currentState);
+      gameObject.SendMessage("Update");
+      Assert.Equal(TestState.Running, StandardHost.instance.currentState);
+      Assert.Equal(TestState.Running, PersistentHost.instance.currentState);
+
+      gameObject.SendMessage("OnApplicationQuit");
       Object.Destroy(gameObject);
     }
   }
