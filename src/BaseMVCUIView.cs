@@ -111,11 +111,12 @@ namespace FenleVo.SeltetraUnity
     }
 
     /// <summary>
-    /// Instant show: pre hook, jump, post hook in that order, with no animation flag involved.
+    /// Instant show: pre hook, jump, post hook in that order; an animation in progress is stopped.
     /// </summary>
     internal void showUIAtSetPosition()
     {
       _onShowPre();
+      _isAnimatingShowHide = false;
       _rectTransform.anchoredPosition = _showPosition;
       _onShowPost();
     }
@@ -123,6 +124,7 @@ namespace FenleVo.SeltetraUnity
     internal void hideUIAtSetPosition()
     {
       _onHidePre();
+      _isAnimatingShowHide = false;
       _rectTransform.anchoredPosition = _hidePosition;
       _onHidePost();
     }

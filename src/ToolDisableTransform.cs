@@ -16,9 +16,9 @@ namespace FenleVo.SeltetraUnity
   {
     #region Private Setters
     /// <summary>
-    /// Not serialized, so it goes back to zero on reload until Reset or an unlocked Update stores
-    /// it again.
+    /// Serialized, so the locked position survives a scene reload or a script recompile.
     /// </summary>
+    [SerializeField]
     private Vector3 _originalPosition;
     #endregion
 
