@@ -10,15 +10,15 @@ namespace FenleVo.SeltetraUnity
     /// </summary>
     public static SeltetraRectV3 frustumPoints(Camera camera, float distance)
     {
-      // This value is the cross-section height, not an angle. Example: fieldOfView 60 at distance
-      // 10 gives 2 * 10 * tan 30 degrees, about 11.55.
-      float fieldOfView = 2F * distance * Mathf.Tan(camera.fieldOfView * 0.5F * Mathf.Deg2Rad);
+      // Example: fieldOfView 60 at distance 10 gives a height of 2 * 10 * tan 30 degrees, about
+      // 11.55.
+      float frustumHeight = 2F * distance * Mathf.Tan(camera.fieldOfView * 0.5F * Mathf.Deg2Rad);
 
       SeltetraRectV3 rectangle = new SeltetraRectV3();
-      rectangle.p1 = new Vector3(-fieldOfView * camera.aspect / 2F, fieldOfView / 2F, distance);
-      rectangle.p2 = new Vector3(fieldOfView * camera.aspect / 2F, fieldOfView / 2F, distance);
-      rectangle.p3 = new Vector3(fieldOfView * camera.aspect / 2F, -fieldOfView / 2F, distance);
-      rectangle.p4 = new Vector3(-fieldOfView * camera.aspect / 2F, -fieldOfView / 2F, distance);
+      rectangle.p1 = new Vector3(-frustumHeight * camera.aspect / 2F, frustumHeight / 2F, distance);
+      rectangle.p2 = new Vector3(frustumHeight * camera.aspect / 2F, frustumHeight / 2F, distance);
+      rectangle.p3 = new Vector3(frustumHeight * camera.aspect / 2F, -frustumHeight / 2F, distance);
+      rectangle.p4 = new Vector3(-frustumHeight * camera.aspect / 2F, -frustumHeight / 2F, distance);
 
       return rectangle;
     }
