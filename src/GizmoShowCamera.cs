@@ -34,7 +34,7 @@ namespace FenleVo.SeltetraUnity
       if (GetComponent<Camera>().orthographic)
       {
         // Example: orthographicSize 5, aspect 1.6, far 100 gives a 16 by 10 by 100 box.
-        Vector3 vecOrthographicDimensions = Vector2.zero;
+        Vector3 vecOrthographicDimensions = Vector3.zero;
         vecOrthographicDimensions.y = GetComponent<Camera>().orthographicSize * 2F;
         vecOrthographicDimensions.x = vecOrthographicDimensions.y * GetComponent<Camera>().aspect;
         vecOrthographicDimensions.z = GetComponent<Camera>().farClipPlane;

@@ -24,12 +24,11 @@ namespace FenleVo.SeltetraUnity
     }
 
     /// <summary>
-    /// Returns width and height of the perspective cross-section at a distance; the z of the
-    /// Vector3 is dropped on return.
+    /// Returns width and height of the perspective cross-section at a distance.
     /// </summary>
     public static Vector2 perspectiveFrustumDimensions(Camera camera, float distance)
     {
-      Vector3 dimensions = Vector2.zero;
+      Vector2 dimensions = Vector2.zero;
       dimensions.y = 2F * distance * Mathf.Tan( camera.fieldOfView * 0.5F * Mathf.Deg2Rad );
       dimensions.x = dimensions.y * camera.aspect;
       return dimensions;
@@ -41,7 +40,7 @@ namespace FenleVo.SeltetraUnity
     /// </summary>
     public static Vector2 orthograpicFrustumDimensions(Camera camera)
     {
-      Vector3 dimensions = Vector2.zero;
+      Vector2 dimensions = Vector2.zero;
       dimensions.y = camera.orthographicSize * 2F;
       dimensions.x = dimensions.y * camera.aspect;
       return dimensions;
