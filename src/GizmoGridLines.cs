@@ -53,7 +53,7 @@ namespace FenleVo.SeltetraUnity {
             _drawLines(_collumSpacing, _collumCount, true);
             // iterate over rows
             // NOTE: we add one because we also need to draw the final "tick" i.e 11 lines if count is 10
-            _drawLines(_rowSpacing, _rowCount, false); ;
+            _drawLines(_rowSpacing, _rowCount, false);
             // return to default gizmo col
             Gizmos.color = col;
         }
